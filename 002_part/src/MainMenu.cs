@@ -136,6 +136,7 @@ public class MainMenu : MonoBehaviour
 
     public virtual void ShareToFacebook()
     {
+        ((ResultViewController)Object.FindObjectOfType(typeof(ResultViewController))).ShareButtonPressed();
     }
 
     public virtual void Main()

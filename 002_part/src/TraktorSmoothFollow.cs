@@ -117,11 +117,11 @@ public class TraktorSmoothFollow : MonoBehaviour
         float wantedHeight = this.target.position.y + this.height;
         float currentRotationAngle = this.transform.eulerAngles.y;
         float currentHeight = this.transform.position.y;
-        // Only the height is damped; a larger heightDamping closes the gap faster, e.g. 2 at 60
-        // fps moves about 3% of the gap per frame.
+        // Yaw and height are damped toward the target's; a larger damping closes the gap faster,
+        // e.g. heightDamping 2 at 60 fps moves about 3% of the gap per frame.
+        currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, (this.heightDamping * Time.deltaTime));
-        // Uses the camera's own yaw rather than the target's, so the camera keeps its current
-        // heading behind the target.
+        // The damped yaw swings the camera round behind a turning target.
         Quaternion currentRotation = Quaternion.Euler(((float)0), currentRotationAngle, ((float)0));
         this.transform.position = this.target.position;
         // Places the camera distance units behind the target along that yaw, e.g. 10 units back
