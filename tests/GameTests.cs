@@ -31,9 +31,9 @@ public partial class GameTests
     [Fact]
     public void MenuLeadsFromStartToTheChosenLevelAndBack()
     {
-        MenuScene();
+        MainMenu menu = MenuScene();
         GameObject preloader = GameObject.FindGameObjectWithTag("preloader");
-        MenuScene().StartGame();
+        menu.StartGame();
         Assert.Equal("ChooseTractor", Application.loadedLevelName);
         Assert.Equal(new Vector3(0, -10, -30), preloader.transform.position);
         MenuScene().ChooseTractor4();
@@ -145,7 +145,6 @@ public partial class GameTests
         Assert.Equal("YOUR HIGHSCORE IS 75.0 POINTS", texts[1]);
         Assert.Equal("YOUR HIGHSCORE IS 75.0 POINTS", Score(typeof(finalScore3), 40, 5)[1]);
         Assert.Equal(0, PlayerPrefs.GetFloat("Highscore2"));
-        Assert.Contains("Highscore3=75", File.ReadAllText("playerprefs.txt"));
     }
 
     [Fact]

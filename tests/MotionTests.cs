@@ -13,9 +13,7 @@ public partial class GameTests
     [Fact]
     public void TractorDrivesOnTheFlagOrADriveTouchAndBrakesOtherwise()
     {
-        GameObject hud = new GameObject("hud");
-        hud.tag = "GameController";
-        scorekeeper keeper = hud.AddComponent<scorekeeper>();
+        scorekeeper keeper = Make("GameController").AddComponent<scorekeeper>();
         GameObject tractor = new GameObject("tractor");
         tractor.AddComponent<Rigidbody>();
         simpleTraktorTest drive = tractor.AddComponent<simpleTraktorTest>();
@@ -67,8 +65,7 @@ public partial class GameTests
         collider.radius = 0.5f;
         collider.suspensionDistance = 1;
         collider.rpm = 100;
-        GameObject slip = new GameObject("slip");
-        slip.tag = "slip";
+        GameObject slip = Make("slip");
         WheelAlignment_Script wheel = new GameObject("wheel").AddComponent<WheelAlignment_Script>();
         wheel.CorrespondingCollider = collider;
         wheel.SlipPrefab = slip;
@@ -178,8 +175,7 @@ public partial class GameTests
     [Fact]
     public void AudioOutlivesTheSceneLoad()
     {
-        GameObject audio = new GameObject("audio");
-        audio.tag = "audio";
+        GameObject audio = Make("audio");
         audio.AddComponent<AudioHandler>().Awake();
         GameObject other = new GameObject("other");
         Application.LoadLevel("level01");
