@@ -17,11 +17,10 @@ public class ResultViewController : MonoBehaviour{
 
 		
 		FacebookBinding.init("YOUR_FACEBOOK_APP_ID");
-		// Replies are only logged; this screen never acts on them.
-		SocialNetworkingManager.facebookReceivedCustomRequest += (obj) =>
-		{
-			ResultLogger.logObject(obj);
-		};
+		// Replies are only logged; this screen never acts on them. The logger is taken off before
+		// it is added, so loading this scene again does not log each reply once more.
+		SocialNetworkingManager.facebookReceivedCustomRequest -= ResultLogger.logObject;
+		SocialNetworkingManager.facebookReceivedCustomRequest += ResultLogger.logObject;
 	}
 
 	public void ShareButtonPressed(){
