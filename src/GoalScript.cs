@@ -28,7 +28,7 @@ public class GoalScript : MonoBehaviour
         {
             // Stores the result for the score scene to read after the scene load.
             PlayerPrefs.SetFloat("FinalTime", this.goalTime);
-            PlayerPrefs.SetFloat("FinalStars", ((float)this.goalStars));
+            PlayerPrefs.SetFloat("FinalStars", this.goalStars);
             // Resets the shared counters so the next race starts from zero.
             scorekeeper.myTimer = 0;
             scorekeeper.totalStarScore = 0;

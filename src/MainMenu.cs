@@ -12,7 +12,7 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public virtual void StartGame()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTractor");
     }
 
@@ -23,42 +23,42 @@ public class MainMenu : MonoBehaviour
     public virtual void ChooseTractor1()
     {
         PlayerPrefs.SetInt("Tracktor", 1);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
     public virtual void ChooseTractor2()
     {
         PlayerPrefs.SetInt("Tracktor", 2);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
     public virtual void ChooseTractor3()
     {
         PlayerPrefs.SetInt("Tracktor", 3);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
     public virtual void ChooseTractor4()
     {
         PlayerPrefs.SetInt("Tracktor", 4);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
     public virtual void ChooseTractor5()
     {
         PlayerPrefs.SetInt("Tracktor", 5);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
     public virtual void ChooseTractor6()
     {
         PlayerPrefs.SetInt("Tracktor", 6);
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("ChooseTrack");
     }
 
@@ -68,61 +68,61 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     public virtual void ChooseTrack1()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level01");
     }
 
     public virtual void ChooseTrack2()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level02");
     }
 
     public virtual void ChooseTrack3()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level03");
     }
 
     public virtual void ChooseTrack4()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level04");
     }
 
     public virtual void ChooseTrack5()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level05");
     }
 
     public virtual void ChooseTrack6()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level06");
     }
 
     public virtual void ChooseTrack7()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level07");
     }
 
     public virtual void ChooseTrack8()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level08");
     }
 
     public virtual void ChooseTrack9()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level09");
     }
 
     public virtual void ChooseTrack10()
     {
-        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(((float)0), ((float)-10), ((float)-30));
+        GameObject.FindGameObjectWithTag("preloader").transform.position = new Vector3(0, -10, -30);
         Application.LoadLevel("level10");
     }
 

@@ -46,51 +46,51 @@ public class TraktorSmoothFollow : MonoBehaviour
         // one stays on the track.
         if(this.choosenTractor == 1)
         {
-            this.tractorPrefab2.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab3.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab4.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab5.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab6.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab2.Translate(1, -10, 1);
+            this.tractorPrefab3.Translate(1, -20, 1);
+            this.tractorPrefab4.Translate(1, -30, 1);
+            this.tractorPrefab5.Translate(1, -30, 1);
+            this.tractorPrefab6.Translate(1, -30, 1);
         }
         if(this.choosenTractor == 2)
         {
-            this.tractorPrefab1.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab3.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab4.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab5.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab6.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab1.Translate(1, -10, 1);
+            this.tractorPrefab3.Translate(1, -20, 1);
+            this.tractorPrefab4.Translate(1, -30, 1);
+            this.tractorPrefab5.Translate(1, -30, 1);
+            this.tractorPrefab6.Translate(1, -30, 1);
         }
         if(this.choosenTractor == 3)
         {
-            this.tractorPrefab1.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab2.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab4.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab5.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab6.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab1.Translate(1, -10, 1);
+            this.tractorPrefab2.Translate(1, -20, 1);
+            this.tractorPrefab4.Translate(1, -30, 1);
+            this.tractorPrefab5.Translate(1, -30, 1);
+            this.tractorPrefab6.Translate(1, -30, 1);
         }
         if(this.choosenTractor == 4)
         {
-            this.tractorPrefab1.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab3.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab2.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab5.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab6.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab1.Translate(1, -10, 1);
+            this.tractorPrefab3.Translate(1, -20, 1);
+            this.tractorPrefab2.Translate(1, -30, 1);
+            this.tractorPrefab5.Translate(1, -30, 1);
+            this.tractorPrefab6.Translate(1, -30, 1);
         }
         if(this.choosenTractor == 5)
         {
-            this.tractorPrefab1.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab3.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab2.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab4.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab6.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab1.Translate(1, -10, 1);
+            this.tractorPrefab3.Translate(1, -20, 1);
+            this.tractorPrefab2.Translate(1, -30, 1);
+            this.tractorPrefab4.Translate(1, -30, 1);
+            this.tractorPrefab6.Translate(1, -30, 1);
         }
         if(this.choosenTractor == 6)
         {
-            this.tractorPrefab1.Translate(((float)1), ((float)-10), ((float)1));
-            this.tractorPrefab2.Translate(((float)1), ((float)-20), ((float)1));
-            this.tractorPrefab3.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab4.Translate(((float)1), ((float)-30), ((float)1));
-            this.tractorPrefab5.Translate(((float)1), ((float)-30), ((float)1));
+            this.tractorPrefab1.Translate(1, -10, 1);
+            this.tractorPrefab2.Translate(1, -20, 1);
+            this.tractorPrefab3.Translate(1, -30, 1);
+            this.tractorPrefab4.Translate(1, -30, 1);
+            this.tractorPrefab5.Translate(1, -30, 1);
         }
         // Target is set after the others are moved, so the camera follows the tractor left in
         // place.
@@ -111,7 +111,7 @@ public class TraktorSmoothFollow : MonoBehaviour
     public virtual void LateUpdate()
     {
         // Without a target there is nothing to follow, so the camera stays where it is.
-        if(!(bool)this.target)
+        if(!this.target)
             return;
         float wantedRotationAngle = this.target.eulerAngles.y;
         float wantedHeight = this.target.position.y + this.height;
@@ -122,7 +122,7 @@ public class TraktorSmoothFollow : MonoBehaviour
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, (this.heightDamping * Time.deltaTime));
         // The damped yaw swings the camera round behind a turning target.
-        Quaternion currentRotation = Quaternion.Euler(((float)0), currentRotationAngle, ((float)0));
+        Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         this.transform.position = this.target.position;
         // Places the camera distance units behind the target along that yaw, e.g. 10 units back
         // with the default.

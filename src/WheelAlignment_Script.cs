@@ -26,15 +26,15 @@ public class WheelAlignment_Script : MonoBehaviour
         else
             this.transform.position = lp - (this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance);
         // Spin about X, then steer about Y, applied in the collider's frame.
-        this.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, ((float)0));
+        this.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0);
         // rpm times 6 converts revolutions per minute into degrees per second, since 360 / 60 = 6.
         this.RotationValue += ((this.CorrespondingCollider.rpm * 6) * Time.deltaTime);
         WheelHit WheelHit = new WheelHit();
         this.CorrespondingCollider.GetGroundHit(out WheelHit);
         // Sideways slip above 2 spawns a slip effect at the contact point each physics step.
-        if((double)Mathf.Abs(WheelHit.sidewaysSlip) > 2)
+        if(Mathf.Abs(WheelHit.sidewaysSlip) > 2)
         {
-            if((bool)this.SlipPrefab)
+            if(this.SlipPrefab)
                 Object.Instantiate(this.SlipPrefab, WheelHit.point, Quaternion.identity);
         }
     }

@@ -33,7 +33,7 @@ public class finalScore7 : MonoBehaviour {
             PlayerPrefs.SetFloat("Highscore7", totalScore);
             PlayerPrefs.Save();
         }
-        finalScoreGUI.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)goalBonus," goalbonus "),"\u0020+\u0020"),finalStarGet.ToString()),"\u0020cans"),"\u0020-\u0020time\u0020used\u0020"),finalTimeGet.ToString("0.0")),"\u0020Totalscore\u0020=\u0020"),totalScore.ToString("0.0")),"\u0020points");
+        finalScoreGUI.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(goalBonus," goalbonus "),"\u0020+\u0020"),finalStarGet.ToString()),"\u0020cans"),"\u0020-\u0020time\u0020used\u0020"),finalTimeGet.ToString("0.0")),"\u0020Totalscore\u0020=\u0020"),totalScore.ToString("0.0")),"\u0020points");
         // Read back so the label shows the value just saved.
         highScore = PlayerPrefs.GetFloat("Highscore7");
         highScoreGUI.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("YOUR\u0020HIGHSCORE\u0020IS\u0020",highScore.ToString("0.0")),"\u0020POINTS");

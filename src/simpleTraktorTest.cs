@@ -86,10 +86,10 @@ public class simpleTraktorTest : MonoBehaviour
             }
         }
         // Only the rear wheels get motor and brake torque.
-        this.rearWheel1.motorTorque = (float)(motor_max * this.motor);
-        this.rearWheel2.motorTorque = (float)(motor_max * this.motor);
-        this.rearWheel1.brakeTorque = (float)(this.brake_max * this.brake);
-        this.rearWheel2.brakeTorque = (float)(this.brake_max * this.brake);
+        this.rearWheel1.motorTorque = motor_max * this.motor;
+        this.rearWheel2.motorTorque = motor_max * this.motor;
+        this.rearWheel1.brakeTorque = this.brake_max * this.brake;
+        this.rearWheel2.brakeTorque = this.brake_max * this.brake;
     }
 
     public virtual void Main()
