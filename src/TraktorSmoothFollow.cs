@@ -128,11 +128,9 @@ public class TraktorSmoothFollow : MonoBehaviour
         // with the default.
         this.transform.position -= currentRotation * Vector3.forward * this.distance;
         // Transform.position returns a copy, so y is changed on a local and written back.
-        Vector3 vector3 = this.transform.position;
-        float vector2 = currentHeight;
-        vector3.y = vector2;
-        float y = vector2;
-        Vector3 v = this.transform.position = vector3;
+        Vector3 position = this.transform.position;
+        position.y = currentHeight;
+        this.transform.position = position;
         // Looking at the target after positioning keeps it centred whatever height the damping
         // gave.
         this.transform.LookAt(this.target);

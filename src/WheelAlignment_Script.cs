@@ -17,7 +17,7 @@ public class WheelAlignment_Script : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
         Vector3 lp = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
         // Ray length covers suspension travel plus radius, so a hit means the wheel is on the
         // ground and sits one radius above the hit point.
@@ -29,13 +29,13 @@ public class WheelAlignment_Script : MonoBehaviour
         this.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0);
         // rpm times 6 converts revolutions per minute into degrees per second, since 360 / 60 = 6.
         this.RotationValue += ((this.CorrespondingCollider.rpm * 6) * Time.deltaTime);
-        WheelHit WheelHit = new WheelHit();
-        this.CorrespondingCollider.GetGroundHit(out WheelHit);
+        WheelHit wheelHit;
+        this.CorrespondingCollider.GetGroundHit(out wheelHit);
         // Sideways slip above 2 spawns a slip effect at the contact point each physics step.
-        if(Mathf.Abs(WheelHit.sidewaysSlip) > 2)
+        if(Mathf.Abs(wheelHit.sidewaysSlip) > 2)
         {
             if(this.SlipPrefab)
-                Object.Instantiate(this.SlipPrefab, WheelHit.point, Quaternion.identity);
+                Object.Instantiate(this.SlipPrefab, wheelHit.point, Quaternion.identity);
         }
     }
 

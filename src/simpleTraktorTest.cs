@@ -40,19 +40,15 @@ public class simpleTraktorTest : MonoBehaviour
     public virtual void Start()
     {
         // Lowering the centre of mass to -1.8 on y makes the tractor harder to tip over.
-        float num = (float) -1.8;
-        Vector3 vector001 = this.rigidbody.centerOfMass;
-        float vector0011 = num;
-        vector001.y = vector0011;
-        float y = vector0011;
-        Vector3 v = this.rigidbody.centerOfMass = vector001;
+        Vector3 centerOfMass = this.rigidbody.centerOfMass;
+        centerOfMass.y = -1.8f;
+        this.rigidbody.centerOfMass = centerOfMass;
     }
 
     public virtual void FixedUpdate()
     {
-        bool flag = true;
         // Default drive or brake comes from the shared driving flag before any touches are read.
-        if(scorekeeper.driving == flag)
+        if(scorekeeper.driving)
         {
             motor = 1;
             brake = 0;
@@ -61,10 +57,9 @@ public class simpleTraktorTest : MonoBehaviour
             motor = 0;
             brake = 1;
         }
-        int num = Input.touchCount;
         // Touches are checked in order and each one overwrites motor and brake, so the last touch
         // decides the result.
-        for(int i = 0; i < num; i++)
+        for(int i = 0; i < Input.touchCount; i++)
         {
             Touch touch = Input.GetTouch(i);
             if(this.guiDrive.HitTest(touch.position))
@@ -72,7 +67,7 @@ public class simpleTraktorTest : MonoBehaviour
                 this.motor = 1;
                 this.brake = 0;
                 // Touching drive also starts the race timer on the GameController.
-                GameObject.FindGameObjectWithTag("GameController").GetComponent<scorekeeper>().runTimer = flag;
+                GameObject.FindGameObjectWithTag("GameController").GetComponent<scorekeeper>().runTimer = true;
             }else
             {
                 this.motor = 0;
